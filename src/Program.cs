@@ -31,9 +31,7 @@ namespace hexconvetor
             }
             if (args[0] ==  "ascii2hex")
             {
-                // Each char becomes its UTF-16 code in hex without padding, so '\n' gives "A"
-                // rather than "0A"; the output cannot be split back into bytes reliably.
-                Console.WriteLine(string.Join(string.Empty, args[1].Select(c => ((int)c).ToString("X")).ToArray()));
+                Console.WriteLine(string.Join(string.Empty, args[1].Select(c => ((int)c).ToString("X2")).ToArray()));
                 Exit();
             };
             Usage();

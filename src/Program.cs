@@ -50,8 +50,11 @@ namespace hexconvetor
             return 0;
         }
         private static byte[] HexToBytes(string hex) {
-            // Odd-length input drops its last character, since only whole pairs are read; "414"
-            // gives one byte, 0x41.
+            // Only whole pairs are read, so odd-length input is refused.
+            if (hex.Length % 2 != 0)
+            {
+                throw new FormatException("Hex input needs whole byte pairs.");
+            }
             int length = hex.Length / 2;
             byte[] bytes = new byte[length];
 

@@ -40,6 +40,7 @@ namespace hexconvetor
         public void Hex2AsciiDecodesPairs()
         {
             Assert.Equal((0, "Hello"), Run("hex2ascii", "48656C6C6F"));
+            Assert.NotEqual(0, Run("hex2ascii", "414").Code);
         }
 
         [Fact]

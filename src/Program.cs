@@ -31,9 +31,9 @@ namespace hexconvetor
             }
             if (args[0] ==  "ascii2hex")
             {
-                Console.WriteLine(string.Join(string.Empty, args[1].Select(c => ((int)c).ToString("X2")).ToArray()));
+                Console.WriteLine(string.Join(string.Empty, args[1].Select(c => ((int)c).ToString("X2"))));
                 Exit();
-            };
+            }
             Usage();
             return 1;
         }
